@@ -701,6 +701,130 @@ namespace GPSLearning
 		}
 	}
 
+	public static class Utilities
+	{
+		private static readonly Random random = new Random();
+
+		/// <summary>
+		/// Puts the list into a new random order, in place (Fisher-Yates).
+		/// </summary>
+		public static void Shuffle<T>(List<T> list)
+		{
+			for (int i = list.Count - 1; i > 0; i--)
+			{
+				int j = random.Next(i + 1);
+				T t = list[i];
+				list[i] = list[j];
+				list[j] = t;
+			}
+		}
+
+		/// <summary>
+		/// The mean of the values; NaN for an empty list.
+		/// </summary>
+		public static double Average(List<double> values)
+		{
+			return values.Sum() / values.Count;
+		}
+
+		/// <summary>
+		/// The population standard deviation of the values; NaN for an empty list.
+		/// </summary>
+		public static double StandardDeviation(List<double> values)
+		{
+			double average = Average(values);
+			return Math.Sqrt(values.Sum(v => (v - average) * (v - average)) / values.Count);
+		}
+	}
+
+	public static class TrainingSetSerializer
+	{
+		public static void SerializeToXml(string fileName, TrainingSet trainingSet)
+		{
+			Serialize(fileName, trainingSet);
+		}
+
+		public static TrainingSet DeserializeFromXml(string fileName)
+		{
+			return Deserialize<TrainingSet>(fileName);
+		}
+
+		public static void SerializeKeyFeatureTestSetToXml(string fileName, KeyFeatureTestSet keyFeatureTestSet)
+		{
+			Serialize(fileName, keyFeatureTestSet);
+		}
+
+		public static KeyFeatureTestSet DeserializeKeyFeatureTestSetFromXml(string fileName)
+		{
+			return Deserialize<KeyFeatureTestSet>(fileName);
+		}
+
+		private static void Serialize<T>(string fileName, T data)
+		{
+			using (StreamWriter writer = new StreamWriter(fileName))
+			{
+				new XmlSerializer(typeof(T)).Serialize(writer, data);
+			}
+		}
+
+		private static T Deserialize<T>(string fileName)
+		{
+			using (StreamReader reader = new StreamReader(fileName))
+			{
+				return (T)new XmlSerializer(typeof(T)).Deserialize(reader);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The networks of a k-fold training run. The committee's output is the mean of its members'
+	/// outputs, and their standard deviation tells how far the members agree.
+	/// </summary>
+	[Serializable]
+	public class VeloActivationNetworkCommittee
+	{
+		public List<VeloActivationNetwork> Networks = new List<VeloActivationNetwork>();
+		public double OutputScaleFactor;
+		public InputVectorType InputVectorType;
+		public bool NormalizeInputVector;
+
+		public VeloActivationNetworkCommittee(double outputScaleFactor, InputVectorType inputVectorType, bool normalizeInputVector)
+		{
+			this.OutputScaleFactor = outputScaleFactor;
+			this.InputVectorType = inputVectorType;
+			this.NormalizeInputVector = normalizeInputVector;
+		}
+
+		public double Compute(double[] input)
+		{
+			double stdDeviation;
+			return Compute(input, out stdDeviation);
+		}
+
+		public double Compute(double[] input, out double stdDeviation)
+		{
+			List<double> outputs = Networks.Select(network => network.Compute(input)[0]).ToList();
+			stdDeviation = Utilities.StandardDeviation(outputs);
+			return Utilities.Average(outputs);
+		}
+
+		public void Save(string fileName)
+		{
+			using (Stream stream = File.Create(fileName))
+			{
+				new BinaryFormatter().Serialize(stream, this);
+			}
+		}
+
+		public static VeloActivationNetworkCommittee Load(string fileName)
+		{
+			using (Stream stream = File.OpenRead(fileName))
+			{
+				return (VeloActivationNetworkCommittee)new BinaryFormatter().Deserialize(stream);
+			}
+		}
+	}
+
 	public enum InputVectorType { OneInputPerFeature, OneInputPerGroup }
 	public enum DegradeMethod { None, Simple, Advanced }
 

@@ -10,6 +10,7 @@ using AForge.Neuro;
 using AForge.Neuro.Learning;
 using System.Windows.Forms.DataVisualization.Charting;
 using Tracking;
+using NiceHistogram;
 
 namespace GPSLearning
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using AForge.Neuro.Learning;
 using AForge.Neuro;
-using TrackingAlgorithms;
 
 
 namespace GPSLearning

@@ -229,6 +229,51 @@ namespace GPSLearning
             txtForest.Text = dlgOpen.FileName;
         }
 
+        private void btnWater_Click(object sender, EventArgs e)
+        {
+            dlgOpen.FileName = txtWater.Text;
+            dlgOpen.Filter = "*.tif|*.tif";
+            if (dlgOpen.ShowDialog(this) != DialogResult.OK)
+                return;
+            txtWater.Text = dlgOpen.FileName;
+        }
+
+        private void btnUndergrowth_Click(object sender, EventArgs e)
+        {
+            dlgOpen.FileName = txtUndergrowth.Text;
+            dlgOpen.Filter = "*.tif|*.tif";
+            if (dlgOpen.ShowDialog(this) != DialogResult.OK)
+                return;
+            txtUndergrowth.Text = dlgOpen.FileName;
+        }
+
+        private void btnPaths_Click(object sender, EventArgs e)
+        {
+            dlgOpen.FileName = txtPaths.Text;
+            dlgOpen.Filter = "*.tif|*.tif";
+            if (dlgOpen.ShowDialog(this) != DialogResult.OK)
+                return;
+            txtPaths.Text = dlgOpen.FileName;
+        }
+
+        private void btnGround_Click(object sender, EventArgs e)
+        {
+            dlgOpen.FileName = txtGround.Text;
+            dlgOpen.Filter = "*.tif|*.tif";
+            if (dlgOpen.ShowDialog(this) != DialogResult.OK)
+                return;
+            txtGround.Text = dlgOpen.FileName;
+        }
+
+        private void btnImpassable_Click(object sender, EventArgs e)
+        {
+            dlgOpen.FileName = txtPassable.Text;
+            dlgOpen.Filter = "*.tif|*.tif";
+            if (dlgOpen.ShowDialog(this) != DialogResult.OK)
+                return;
+            txtPassable.Text = dlgOpen.FileName;
+        }
+
         private void txtForest_TextChanged(object sender, EventArgs e)
         {
             if (!chbSynchFileNames.Checked)
@@ -410,12 +455,12 @@ namespace GPSLearning
             int nettype_2 = int.Parse(txtNeuronsThirdLayer.Text);
             int maxEpochs = int.Parse(txtEpochs.Text);
             int neurons;
-            // Input width must match what GetInput produces for the chosen vector type: 18 values
+            // Input width must match what GetInput produces for the chosen vector type: 20 values
             // per instance for one input per feature, 7 otherwise.
             switch (inputVectorType)
             {
                 case InputVectorType.OneInputPerFeature:
-                    neurons = 18;
+                    neurons = 20;
                     break;
                 default: // OneInputPerGroup:
                     neurons = 7;
