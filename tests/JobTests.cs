@@ -51,6 +51,21 @@ namespace GPSLearning.Tests
         }
 
         [Fact]
+        public void ChooseEachLayerFileWithItsBrowseButton()
+        {
+            FormDriver.Run(ui =>
+            {
+                ui.Check("chbSynchFileNames", false);
+                foreach (string layer in new[] { "Water", "Undergrowth", "Paths", "Ground", "Impassable" })
+                {
+                    string file = TestData.Layer(layer == "Paths" ? "paths_training" : layer == "Impassable" ? "passable" : layer.ToLowerInvariant());
+                    ui.Click("btn" + layer, file);
+                    Assert.Equal(file, ui.Get<TextBox>("txt" + (layer == "Impassable" ? "Passable" : layer)).Text);
+                }
+            });
+        }
+
+        [Fact]
         public void TrainNetworkLogsTheBestValidationError()
         {
             FormDriver.Run(ui =>

@@ -78,6 +78,10 @@ namespace AForge.Neuro
         // Forward pass keeping the output of every layer (needed by the learners).
         internal double[][] ComputeLayers(double[] input)
         {
+            if (input.Length != weights[0][0].Length)
+            {
+                throw new ArgumentException("The input vector does not fit the network's inputs count.", "input");
+            }
             double[][] outputs = new double[weights.Length][];
             double[] x = input;
             for (int l = 0; l < weights.Length; l++)

@@ -34,7 +34,20 @@ namespace System.Windows.Forms.DataVisualization.Charting
             BackColor = Color.White;
             DoubleBuffered = true;
             ResizeRedraw = true;
+            // The program changes points, titles and series without telling the control, so it
+            // looks for changes now and then and redraws when it finds one.
+            changeTimer.Tick += (s, e) =>
+            {
+                if (State() != paintedState)
+                {
+                    Invalidate();
+                }
+            };
+            changeTimer.Start();
         }
+
+        private readonly Timer changeTimer = new Timer { Interval = 300 };
+        private int paintedState;
 
 #pragma warning disable 0067
         public event EventHandler<ViewEventArgs> AxisViewChanged;
@@ -62,7 +75,49 @@ namespace System.Windows.Forms.DataVisualization.Charting
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            paintedState = State();
             Draw(e.Graphics, ClientRectangle);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                changeTimer.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        // A hash of everything that is drawn.
+        private int State()
+        {
+            int h = 17;
+            Action<object> add = o => h = unchecked(h * 31 + (o == null ? 0 : o.GetHashCode()));
+            foreach (Series s in Series)
+            {
+                add(s.Name); add(s.Enabled); add(s.ChartType); add(s.ChartArea); add(s.MarkerStyle); add(s.BorderWidth); add(s.Points.Count);
+                foreach (DataPoint p in s.Points)
+                {
+                    add(p.XValue); add(YOf(p));
+                }
+            }
+            foreach (Title t in Titles)
+            {
+                add(t.Text); add(t.Visible);
+            }
+            foreach (Legend l in Legends)
+            {
+                add(l.Enabled);
+            }
+            foreach (ChartArea a in ChartAreas)
+            {
+                add(a.Position.Width);
+                foreach (Axis axis in new[] { a.AxisX, a.AxisX2, a.AxisY })
+                {
+                    add(axis.Minimum); add(axis.Maximum); add(axis.Title); add(axis.Enabled);
+                }
+            }
+            return h;
         }
 
         private void Draw(Graphics g, Rectangle bounds)
