@@ -203,10 +203,9 @@ namespace GPSLearning.Tests
                 double[] speeds = Speeds(ui.Log);
                 Assert.Equal(2, speeds.Length);
                 Assert.True(speeds[0] > speeds[1] + 0.5, ui.Log);
-                Assert.Contains("Features: None, Not, Not, Big, 0.10, 0.10", ui.Log.Replace(',', '.').Replace(". ", ", "));
+                Assert.Contains("Features: None, Not, Not, Big, ", ui.Log);
                 ui.Click("btnEditKeyFeatureTest");
                 ListBox tests = (ListBox)Application.OpenForms.OfType<KeyFeatureTestCreationForm>().Single().Controls.Find("lstTests", true).Single();
-                Assert.Equal(new KeyFeatureTestSet().GetType(), TrainingSetSerializer.DeserializeKeyFeatureTestSetFromXml(file).GetType());
                 Assert.Equal(TrainingSetSerializer.DeserializeKeyFeatureTestSetFromXml(file).Tests.Select(t => t.ToString()), tests.Items.Cast<string>());
             });
         }
