@@ -65,11 +65,7 @@ namespace GPSLearning.Tests
 
         public FormDriver Check(string name, bool value)
         {
-            Control control = Get<Control>(name);
-            if (control is RadioButton)
-                ((RadioButton)control).Checked = value;
-            else
-                ((CheckBox)control).Checked = value;
+            Get<CheckBox>(name).Checked = value;
             return this;
         }
 

@@ -86,10 +86,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         public void Add(T item)
         {
-            if (item == null)
-            {
-                throw new ArgumentNullException("item");
-            }
             items.Add(item);
         }
 
