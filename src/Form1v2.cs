@@ -617,6 +617,7 @@ namespace GPSLearning
 	}
 
 
+	[Serializable]
 	public class KeyFeatureTestSet : ISerializable
 	{
 		public List<TrainingInstance> Tests;

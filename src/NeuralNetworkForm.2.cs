@@ -200,8 +200,8 @@ namespace GPSLearning
                     // run the rest of the training data
                     if (double.Parse(txtTestFraction.Text) > 0)
                     {
-                        RunSetThroughANN(_testSet, "TEST SET", chbPrintAllTrainingSamples.Checked);
-                        rdbShowTrainingSet.Checked = true;
+                        RunSetThroughANN(_testSet, "TEST SET", chbPrintAllTestSamples.Checked);
+                        rdbShowTestSet.Checked = true;
                     }
                     
                 }
@@ -249,7 +249,7 @@ namespace GPSLearning
             // run test set through the committee
             if (double.Parse(txtTestFraction.Text) > 0)
             {
-                RunSetThroughANNCommittee(_testSet, "TEST SET", chbPrintAllTrainingSamples.Checked);
+                RunSetThroughANNCommittee(_testSet, "TEST SET", chbPrintAllTestSamples.Checked);
                 rdbShowTestSet.Checked = true;
             }
 

@@ -541,6 +541,12 @@ namespace GPSLearning {
             splitContainer1.Panel2.Focus();
         }
 
+        private void NeuralNetworkForm_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
+            if (e.KeyCode == System.Windows.Forms.Keys.Escape) {
+                this._escapePressed = true;
+            }
+        }
+
         private void cmbAlgorithm_SelectedIndexChanged(object sender, System.EventArgs e) {
             // Momentum and averaging over previous instances are offered only for BackProp. For
             // other algorithms, epoch averaging is forced before its alternative is disabled, so
@@ -579,8 +585,8 @@ namespace GPSLearning {
                 this.chbScaleOutput.Enabled = false;
                 this.lblAvgTrainingErrorOver.Enabled = true;
                 this.rdbAvgErrorPreviousEpoch.Enabled = true;
-                this.rdbAvgErrorPreviousInstances.Enabled = true;
-                this.txtAvgErrorPreviousInstances.Enabled = true;
+                this.rdbAvgErrorPreviousInstances.Enabled = (LearningAlgorithm)(this.cmbAlgorithm.SelectedItem) == LearningAlgorithm.BackProp;
+                this.txtAvgErrorPreviousInstances.Enabled = this.rdbAvgErrorPreviousInstances.Checked;
                 this.lblShowMarkers.Enabled = true;
                 this.chbShowTrainingErrorMarker.Enabled = true;
                 this.chbShowValidationErrorMarker.Enabled = true;

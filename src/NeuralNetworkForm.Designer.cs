@@ -1888,7 +1888,9 @@ namespace GPSLearning
             this.ClientSize = new System.Drawing.Size(1500, 890);
             this.Controls.Add(this.tabControl1);
             this.Controls.Add(this.lblStatus);
+            this.KeyPreview = true;
             this.Name = "NeuralNetworkForm";
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.NeuralNetworkForm_KeyDown);
             this.Text = "GPS Learning";
             this.tabControl1.ResumeLayout(false);
             this.tbpTrainingData.ResumeLayout(false);

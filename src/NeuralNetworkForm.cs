@@ -22,6 +22,7 @@ namespace GPSLearning
         private VeloActivationNetworkCommittee _networkCommittee;
         private ISupervisedLearning _teacher;
         private double _epochOfBestNetwork;
+        private bool _escapePressed;
         private TabControl tabControl1;
         private TabPage tbpTrainingData;
         private TabPage tbpNeuralNetwork;
@@ -569,6 +570,7 @@ namespace GPSLearning
             // value.
             VeloActivationNetwork bestNetwork = this._network;
             this._epochOfBestNetwork = 0.0;
+            this._escapePressed = false;
             logLine("-- TRAINING EPOCHS --");
             while (epoch <= maxEpochs)
             {
@@ -623,8 +625,8 @@ namespace GPSLearning
                     bestNetwork = ObjectCopier.Clone(this._network);
                     this._epochOfBestNetwork = epoch;
                 }
-                // Forces a chart redraw only every 100 epochs. The loop runs on the UI thread, so
-                // the plot does not repaint on its own in between.
+                // Forces a chart redraw every 100 epochs. The loop runs on the UI thread, so in
+                // between the plot repaints only when the form takes its messages below.
                 if (epoch % 100 == 0) {
                     chartTrainingPlot.Refresh();
                 }
@@ -633,9 +635,10 @@ namespace GPSLearning
                 }
 
                 ++epoch;
-                // Polls the modifier key state once per epoch. Training stops early only if Escape
-                // counts as held at that moment, and the best network found so far is still kept.
-                if (ModifierKeys == Keys.Escape)
+                // Lets the form take the key presses made during this epoch. Training stops early
+                // once Escape has been pressed, and the best network found so far is still kept.
+                Application.DoEvents();
+                if (this._escapePressed)
                     break;
             }
             // Swaps in the best clone, so any later testing or saving uses the weights from the

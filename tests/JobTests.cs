@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
@@ -76,6 +77,14 @@ namespace GPSLearning.Tests
                 // A constant guess is off by about 0.7 m/s; the trained network tells the two paths apart.
                 Assert.InRange(BestValidationError(ui.Log), 0, 0.3);
                 Assert.Equal(40, ui.Get<System.Windows.Forms.DataVisualization.Charting.Chart>("chartTrainingPlot").Series["Validation Error"].Points.Count);
+                Assert.Equal("Training complete", ui.Status);
+                // Escape pressed during a long run stops it early.
+                Timer escape = new Timer { Interval = 1000 };
+                escape.Tick += (s, e) => typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ui.Form, new object[] { new KeyEventArgs(Keys.Escape) });
+                escape.Start();
+                Train(ui, "20000");
+                escape.Dispose();
+                Assert.InRange(ui.Get<System.Windows.Forms.DataVisualization.Charting.Chart>("chartTrainingPlot").Series["Validation Error"].Points.Count, 1, 19999);
                 Assert.Equal("Training complete", ui.Status);
             });
         }
@@ -206,7 +215,10 @@ namespace GPSLearning.Tests
                 Assert.Contains("Features: None, Not, Not, Big, ", ui.Log);
                 ui.Click("btnEditKeyFeatureTest");
                 ListBox tests = (ListBox)Application.OpenForms.OfType<KeyFeatureTestCreationForm>().Single().Controls.Find("lstTests", true).Single();
-                Assert.Equal(TrainingSetSerializer.DeserializeKeyFeatureTestSetFromXml(file).Tests.Select(t => t.ToString()), tests.Items.Cast<string>());
+                KeyFeatureTestSet saved = TrainingSetSerializer.DeserializeKeyFeatureTestSetFromXml(file);
+                Assert.Equal(saved.Tests.Select(t => t.ToString()), tests.Items.Cast<string>());
+                // A key feature test set also goes through the binary formatter.
+                Assert.Equal(saved.Tests, ObjectCopier.Clone(saved).Tests);
             });
         }
 
