@@ -5,15 +5,15 @@ namespace GPSLearning {
             _trainingSet = TrainingSetSerializer.DeserializeFromXml(txtTrainingSet.Text);
             logLine("Using training set: \"" + txtTrainingSet.Text + "\"");
 
-            int pathCutoffIndex = int.Parse(txtRemoveTrailingPathPoints.Text);
-            _trainingSet.Filter(pathCutoffIndex, chbRemoveIfMapFeaturesChanged.Checked);
+            int trailingPathPoints = int.Parse(txtRemoveTrailingPathPoints.Text);
+            _trainingSet.Filter(trailingPathPoints, chbRemoveIfMapFeaturesChanged.Checked);
 
             int setSize = _trainingSet.TrainingData.Count;
 
             if (chbSeparateValidationSet.Checked) {
                 logLine("Using separate validation set: \"" + txtValidationSet.Text + "\"");
                 _validationSet = TrainingSetSerializer.DeserializeFromXml(txtValidationSet.Text);
-                _validationSet.Filter(pathCutoffIndex, chbRemoveIfMapFeaturesChanged.Checked);
+                _validationSet.Filter(trailingPathPoints, chbRemoveIfMapFeaturesChanged.Checked);
             } else {
                 double validationFraction;
                 bool parseOK = double.TryParse(txtValidationFraction.Text, out validationFraction);
@@ -42,7 +42,7 @@ namespace GPSLearning {
             if (chbSeparateTestSet.Checked) {
                 logLine("Using separate test set: \"" + txtTestSet.Text + "\"");
                 _testSet = TrainingSetSerializer.DeserializeFromXml(txtTestSet.Text);
-                _testSet.Filter(pathCutoffIndex, chbRemoveIfMapFeaturesChanged.Checked);
+                _testSet.Filter(trailingPathPoints, chbRemoveIfMapFeaturesChanged.Checked);
             } else {
                 double testFraction;
                 bool parseOK = double.TryParse(txtTestFraction.Text, out testFraction);
@@ -88,15 +88,15 @@ namespace GPSLearning {
 
             // int.Parse throws on non-numeric text, unlike the fractions below, which are checked
             // with TryParse.
-            int pathCutoffIndex = int.Parse(txtRemoveTrailingPathPoints.Text);
-            _trainingSet.Filter(pathCutoffIndex, chbRemoveIfMapFeaturesChanged.Checked);
+            int trailingPathPoints = int.Parse(txtRemoveTrailingPathPoints.Text);
+            _trainingSet.Filter(trailingPathPoints, chbRemoveIfMapFeaturesChanged.Checked);
 
             int setSize = _trainingSet.TrainingData.Count;
 
             if (chbSeparateTestSet.Checked) {
                 logLine("Using separate test set: \"" + txtTestSet.Text + "\"");
                 _testSet = TrainingSetSerializer.DeserializeFromXml(txtTestSet.Text);
-                _testSet.Filter(pathCutoffIndex, chbRemoveIfMapFeaturesChanged.Checked);
+                _testSet.Filter(trailingPathPoints, chbRemoveIfMapFeaturesChanged.Checked);
             } else {
                 double testFraction;
                 bool parseOK = double.TryParse(txtTestFraction.Text, out testFraction);
@@ -341,8 +341,8 @@ namespace GPSLearning {
             logLine("###############################################");
             logLine("");
 
-            double averageAchSpeed;
-            AnalyzeDataSet(set, setDescription, out averageAchSpeed);
+            double theoreticalMaxVelo;
+            AnalyzeDataSet(set, setDescription, out theoreticalMaxVelo);
             this.PopulateVeloDistribution(set, false, "Speed distribution of " + setDescription.ToLower());
 
             logLine("Theoretical max speed of ANN committe (scaling factor):" + this._networkCommittee.OutputScaleFactor.ToString("N4") + " m/s");
@@ -442,8 +442,8 @@ namespace GPSLearning {
             logLine("##### TESTING ANN WITH " + setDescription.ToUpper() + " ######");
             logLine("");
 
-            double averageAchSpeed;
-            AnalyzeDataSet(set, setDescription, out averageAchSpeed);
+            double theoreticalMaxVelo;
+            AnalyzeDataSet(set, setDescription, out theoreticalMaxVelo);
             this.PopulateVeloDistribution(set, false, "Speed distribution of " + setDescription.ToLower());
 
             logLine("Theoretical max speed of ANN (scaling factor):" + this._network.OutputScaleFactor.ToString("N4") + " m/s");

@@ -674,8 +674,7 @@ namespace GPSLearning
             // set axis tick marks to 0.5
             chart.ChartAreas["HistogramArea"].AxisX.Interval = 0.5;
 
-            double axisinim = chart.ChartAreas["HistogramArea"].AxisX.Minimum;
-            chart.ChartAreas["HistogramArea"].AxisX.IntervalOffset = -10 - (axisinim - (int)axisinim);
+            chart.ChartAreas["HistogramArea"].AxisX.IntervalOffset = -10 - (axisMin - (int)axisMin);
 
             chart.ChartAreas["HistogramArea"].AxisX2.Interval = 0.5;
 
@@ -683,8 +682,8 @@ namespace GPSLearning
             chart.ChartAreas["HistogramArea"].AxisX2.MajorGrid.LineDashStyle = ChartDashStyle.Dot;
             chart.ChartAreas["HistogramArea"].AxisX2.MajorGrid.Interval = 1;
 
-            double minmin = chart.ChartAreas["HistogramArea"].AxisX2.Minimum;
-            chart.ChartAreas["HistogramArea"].AxisX2.IntervalOffset = -(minmin - (int)minmin);
+            double axisX2Min = chart.ChartAreas["HistogramArea"].AxisX2.Minimum;
+            chart.ChartAreas["HistogramArea"].AxisX2.IntervalOffset = -(axisX2Min - (int)axisX2Min);
 
             chart.ChartAreas["HistogramArea"].AxisX2.Title = "Standard deviations from mean";
             chart.ChartAreas["HistogramArea"].AxisX2.LabelAutoFitStyle = LabelAutoFitStyles.DecreaseFont;
@@ -773,10 +772,10 @@ namespace GPSLearning
         void UpdateVeloDistributionChart(Chart chart, double segmentIntervalWidth)
         {
             // update histogram
-            HistogramChartHelper hch = new HistogramChartHelper();
-            hch.SegmentIntervalWidth = segmentIntervalWidth;
+            HistogramChartHelper histogramHelper = new HistogramChartHelper();
+            histogramHelper.SegmentIntervalWidth = segmentIntervalWidth;
 
-            hch.CreateHistogram(chart, "RawData", "Histogram");
+            histogramHelper.CreateHistogram(chart, "RawData", "Histogram");
 
             // sync up axes
             if (chart == chartComputedVeloDistribution)

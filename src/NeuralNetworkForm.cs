@@ -451,26 +451,26 @@ namespace GPSLearning
                 momentum = double.Parse(txtMomentum.Text);
             }
             double alpha = double.Parse(txtAlpha.Text);
-            int nettype_0 = int.Parse(txtNeuronsFirstLayer.Text);
-            int nettype_1 = int.Parse(txtNeuronsSecondLayer.Text);
-            int nettype_2 = int.Parse(txtNeuronsThirdLayer.Text);
+            int neuronsFirstLayer = int.Parse(txtNeuronsFirstLayer.Text);
+            int neuronsSecondLayer = int.Parse(txtNeuronsSecondLayer.Text);
+            int neuronsThirdLayer = int.Parse(txtNeuronsThirdLayer.Text);
             int maxEpochs = int.Parse(txtEpochs.Text);
-            int neurons;
+            int inputsCount;
             // Input width must match what GetInput produces for the chosen vector type: 20 values
             // per instance for one input per feature, 7 otherwise.
             switch (inputVectorType)
             {
                 case InputVectorType.OneInputPerFeature:
-                    neurons = 20;
+                    inputsCount = 20;
                     break;
                 default: // OneInputPerGroup:
-                    neurons = 7;
+                    inputsCount = 7;
                     break;
             }
             chartTrainingPlot.Titles["Algorithm"].Text = "Algorithm: " + learningAlgorithm;
             chartTrainingPlot.Titles["InputVector"].Text = "Input vector: " + inputVectorType;
             chartTrainingPlot.Titles["Alpha"].Text = "Alpha: " + txtAlpha.Text;
-            chartTrainingPlot.Titles["Layers"].Text = "Hidden layers: " + nettype_0 + ", " + nettype_1 + ", " + nettype_2;
+            chartTrainingPlot.Titles["Layers"].Text = "Hidden layers: " + neuronsFirstLayer + ", " + neuronsSecondLayer + ", " + neuronsThirdLayer;
             chartTrainingPlot.Titles["Epochs"].Text = "Epochs: " + txtEpochs.Text;
             chartTrainingPlot.Titles["LearningRate"].Text = "Learning rate: " + txtLearningRate.Text;
             chartTrainingPlot.ChartAreas[0].AxisX.Title = "Epoch (1 epoch = all " + trainingSet.TrainingData.Count + " training instances)";
@@ -492,44 +492,44 @@ namespace GPSLearning
                 logLine("Momentum: " + momentum);
             }
             logLine("Sigmoid alpha value: " + alpha);
-            logLine("First hidden layer: " + nettype_0 + " neurons");
-            logLine("Second hidden layer: " + nettype_1 + " neurons");
-            logLine("Third hidden layer: " + nettype_2 + " neurons");
+            logLine("First hidden layer: " + neuronsFirstLayer + " neurons");
+            logLine("Second hidden layer: " + neuronsSecondLayer + " neurons");
+            logLine("Third hidden layer: " + neuronsThirdLayer + " neurons");
             logLine("Maximum no. epochs: " + maxEpochs);
             logLine("");
             // Hidden layers are taken in order and stop at the first count that is zero or less. A
             // later positive count is ignored: 10, 0, 5 gives layers {10, 1}. The last layer is
             // always a single output neuron.
-            if (nettype_0 > 0 && nettype_1 > 0 && nettype_2 > 0)
+            if (neuronsFirstLayer > 0 && neuronsSecondLayer > 0 && neuronsThirdLayer > 0)
             {
-                this._network = new VeloActivationNetwork(new SigmoidFunction(alpha), neurons, new int[4]
+                this._network = new VeloActivationNetwork(new SigmoidFunction(alpha), inputsCount, new int[4]
                 {
-                    nettype_0,
-                    nettype_1,
-                    nettype_2,
+                    neuronsFirstLayer,
+                    neuronsSecondLayer,
+                    neuronsThirdLayer,
                     1
                 });
             }
-            else if (nettype_0 > 0 && nettype_1 > 0)
+            else if (neuronsFirstLayer > 0 && neuronsSecondLayer > 0)
             {
-                this._network = new VeloActivationNetwork(new SigmoidFunction(alpha), neurons, new int[3]
+                this._network = new VeloActivationNetwork(new SigmoidFunction(alpha), inputsCount, new int[3]
                 {
-                    nettype_0,
-                    nettype_1,
+                    neuronsFirstLayer,
+                    neuronsSecondLayer,
                     1
                 });
             }
-            else if (nettype_0 > 0)
+            else if (neuronsFirstLayer > 0)
             {
-                this._network = new VeloActivationNetwork(new SigmoidFunction(alpha), neurons, new int[2]
+                this._network = new VeloActivationNetwork(new SigmoidFunction(alpha), inputsCount, new int[2]
                 {
-                    nettype_0,
+                    neuronsFirstLayer,
                     1
                 });
             }
             else
             {
-                this._network = new VeloActivationNetwork(new SigmoidFunction(alpha), neurons, new int[1]
+                this._network = new VeloActivationNetwork(new SigmoidFunction(alpha), inputsCount, new int[1]
                 {
                     1
                 });
@@ -615,13 +615,13 @@ namespace GPSLearning
                 // Both helpers also plot their error at this epoch into the series whose name is
                 // passed in.
                 double trainingError = computeMeanErrorAfterEpoch(trainingSet, "Training Error", epoch); 
-                double valiationError = computeMeanErrorAfterEpoch(validationSet, "Validation Error", epoch);
+                double validationError = computeMeanErrorAfterEpoch(validationSet, "Validation Error", epoch);
                 // A strict less than comparison, so on a tie the earlier epoch is kept. The
                 // network is cloned because training keeps changing _network's weights. Holding
                 // the reference alone would end up pointing at the final weights, not the best
                 // ones.
-                if (valiationError < bestValidationError) {
-                    bestValidationError = valiationError;
+                if (validationError < bestValidationError) {
+                    bestValidationError = validationError;
                     bestNetwork = ObjectCopier.Clone(this._network);
                     this._epochOfBestNetwork = epoch;
                 }
@@ -631,7 +631,7 @@ namespace GPSLearning
                     chartTrainingPlot.Refresh();
                 }
                 if (chbPrintMeanValidationError.Checked) {
-                    logLine("Completed epoch " + epoch + ": Mean validation error = " + valiationError);
+                    logLine("Completed epoch " + epoch + ": Mean validation error = " + validationError);
                 }
 
                 ++epoch;
