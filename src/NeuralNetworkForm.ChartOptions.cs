@@ -108,7 +108,7 @@ namespace GPSLearning
             chartTrainingPlot.Titles["Header"].Visible = true;
 
             //if RPROP alg is used, hide the momentum - momentum is set to 0 by default, but we don't want to show this line
-            if (cmbAlgorithm.SelectedIndex == 1)
+            if ((LearningAlgorithm)cmbAlgorithm.SelectedItem == LearningAlgorithm.RProp)
             {
                 chartTrainingPlot.Titles["Momentum"].Visible = false;
             }

@@ -192,7 +192,7 @@ namespace GPSLearning
         {
             InitializeComponent();
             cmbDegradeMethod.DataSource = Enum.GetValues(typeof(DegradeMethod));
-            cmbAlgorithm.DataSource = Enum.GetValues(typeof(NeuralNetworkForm.LearningAlgorithm));
+            cmbAlgorithm.DataSource = Enum.GetValues(typeof(LearningAlgorithm));
             cmbAlgorithm.SelectedItem = LearningAlgorithm.BackProp;
             // Index 1 is the default input vector choice, and index 0 is the error plot.
             cmbInputVector.SelectedIndex = 1;
@@ -332,12 +332,12 @@ namespace GPSLearning
             string[] gpsFilenames = new string[numberOfGpsFiles];
             for (int i = 0; i < numberOfGpsFiles; i++)
                 gpsFilenames[i] = trainingSetList.Items[i].ToString();
-            NeuralNetworkForm.TrainingDataCreator dataCreator = new TrainingDataCreator(txtHeight.Text, txtForest.Text, txtWater.Text, txtUndergrowth.Text, txtPaths.Text, txtGround.Text, txtPassable.Text, gpsFilenames, int.Parse(txtRemoveAtStart.Text), int.Parse(txtRemoveAtEnd.Text), int.Parse(txtGpsUpdateInterval.Text), (DegradeMethod)cmbDegradeMethod.SelectedItem);
-            Thread thread;
-            (thread = new Thread(new ThreadStart(dataCreator.CreateTrainingData))
+            TrainingDataCreator dataCreator = new TrainingDataCreator(txtHeight.Text, txtForest.Text, txtWater.Text, txtUndergrowth.Text, txtPaths.Text, txtGround.Text, txtPassable.Text, gpsFilenames, int.Parse(txtRemoveAtStart.Text), int.Parse(txtRemoveAtEnd.Text), int.Parse(txtGpsUpdateInterval.Text), (DegradeMethod)cmbDegradeMethod.SelectedItem);
+            Thread thread = new Thread(dataCreator.CreateTrainingData)
             {
                 IsBackground = true
-            }).Start();
+            };
+            thread.Start();
             // Join blocks the UI thread until data creation is done. Running the work on a
             // separate thread therefore does not keep the form responsive.
             thread.Join();
@@ -400,7 +400,7 @@ namespace GPSLearning
                     {
                         chartTrainingPlot.Series.Add(keyFeatureTestSet.Tests[i].ToString());
                         chartTrainingPlot.Series[keyFeatureTestSet.Tests[i].ToString()].ToolTip = "Epoch: #VALX, Velo: #VALY";
-                    } catch (Exception ex) { }
+                    } catch (Exception) { }
                     chartTrainingPlot.Series[keyFeatureTestSet.Tests[i].ToString()].ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Line;
                 }
                 // Plot index 0 shows only the two error curves. Any other index shows only the key
@@ -582,7 +582,7 @@ namespace GPSLearning
                 double runError;
                 switch (learningAlgorithm)
                 {
-                    case NeuralNetworkForm.LearningAlgorithm.BackProp:
+                    case LearningAlgorithm.BackProp:
                         // BackProp updates the weights after every single instance. Its runError
                         // is overwritten each time and not used afterwards.
                         for (int index = 0; index < input.Length; ++index)

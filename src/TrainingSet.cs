@@ -148,7 +148,7 @@ namespace GPSLearning
 						double averageSlope = (slopeCurrent + slopePrevious) / 2;
 
 						// ... get the classified map features of the trackpoint position ...
-						MapPointFeatures mapPointFeats = (MapPointFeatures)featureMap.GetMapPoint(currentTrackPoint.X, currentTrackPoint.Y);
+						MapPointFeatures mapPointFeats = featureMap.GetMapPoint(currentTrackPoint.X, currentTrackPoint.Y);
 						ClassifiedMapPointFeatures ClassifiedMapFeatures = new ClassifiedMapPointFeatures(mapPointFeats);
 						// The comparison is with the last instance kept in TrainingData. That may
 						// be an earlier trackpoint than the predecessor, or come from another list
@@ -385,8 +385,7 @@ namespace GPSLearning
 				double sqrsum = 0;
 				foreach (double t in inputArray)
 				{
-					double p = t;
-					sqrsum += p * p;
+					sqrsum += t * t;
 				}
 				double length = Math.Sqrt(sqrsum);
 				for (int j = 0; j < inputArray.Length; j++)
@@ -411,9 +410,7 @@ namespace GPSLearning
 			// normalize the output
 			foreach (double[] t in outputMatrix)
 			{
-				double[] array = t;
-				double d = array[0];
-				array[0] = d / maxVelo;
+				t[0] /= maxVelo;
 			}
 			return outputMatrix;
 		}
@@ -674,7 +671,7 @@ namespace GPSLearning
 	{
 		/// <summary>
 		/// Makes a deep copy by a BinaryFormatter round trip. Every object reachable from source
-		/// must be serializable, yet 617 checks only the static type T.
+		/// must be serializable, yet the check looks only at the static type T.
 		/// </summary>
 		public static T Clone<T>(T source)
 		{
